@@ -1,0 +1,20 @@
+using DotNet.Common.IServices;
+
+namespace DotNet.Common.Services
+{
+    public class PopupWindowService : IPopupWindowService
+    {
+        #region Implementation of IPopupWindowService
+
+        /// <summary>
+        /// Each call returns a new PopupWindow; nothing is cached or shared.
+        /// </summary>
+        public IWindow CreateWindow()
+        {
+            var window= new PopupWindow();
+            return window;
+        }
+
+        #endregion
+    }
+}
