@@ -170,7 +170,7 @@ namespace TelriTix
         {
             ThreadingHelper.DispatcherInvoke(() =>
             {
-                IoC.Get<INotifyService>().Alert(msg, "提示", NotifyType.操作提示, NotifyIcon.Σ);
+                IoC.Get<INotifyService>().Alert(msg, "提示", NotifyType.OK, NotifyIcon.Alert);
 
             });
 

@@ -41,14 +41,14 @@ namespace TelriTix
                 str = "您确定要退出吗?";
                     IoC.Get<INotifyService>().Confirm(str, r =>
                     {
-                        if (r.Equals(NotifyResult.是))
+                        if (r.Equals(NotifyResult.Yes))
                         {
                             Application.Current.MainWindow.Hide();
                             System.Windows.Forms.Application.DoEvents();
                             Application.Current.Shutdown();
                         }
                     }, "退出软件",
-                                        NotifyType.操作提示, NotifyIcon.Σ);
+                                        NotifyType.YesNo, NotifyIcon.Confirm);
             }
 
             protected void OnPropertyChanged(string name)

@@ -8,6 +8,11 @@ using System.IO;
 
 namespace TelriTix
 {
+    /// <summary>
+    /// 收到图片事件
+    /// </summary>
+    public delegate void ReceivedBitmapHandler(LanPhoto photo);
+
     public class TransferHandler
     {
         private readonly Socket _client;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Microsoft.Practices.ServiceLocation;
 using DotNet.Common.IServices;
 using Microsoft.Practices.Prism.ViewModel;
 using System.Collections.ObjectModel;

@@ -31,8 +31,8 @@ namespace TelriTix.Helpers
                     using MagickImage magickImage = new(fileName);
                     int width_ = 0;
                     int height_ = 0;
-                    int width = magickImage.Width;
-                    int height = magickImage.Height;
+                    int width = (int)magickImage.Width;
+                    int height = (int)magickImage.Height;
                     // Images already within maxWidth on both sides keep their size; otherwise the
                     // longer side becomes maxWidth.
                     if (height > maxWidth || width > maxWidth)
@@ -58,12 +58,12 @@ namespace TelriTix.Helpers
                     // value sets quality and uses Thumbnail.
                     if (quality == 80)
                     {
-                        magickImage.Resize(width_, height_);
+                        magickImage.Resize((uint)width_, (uint)height_);
                     }
                     else
                     {
-                        magickImage.Quality = quality;
-                        magickImage.Thumbnail(width_, height_);
+                        magickImage.Quality = (uint)quality;
+                        magickImage.Thumbnail((uint)width_, (uint)height_);
                     }
                     // Removes embedded profiles and metadata before writing.
                     magickImage.Strip();

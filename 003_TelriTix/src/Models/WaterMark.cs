@@ -27,7 +27,7 @@ namespace TelriTix.Models
         public WaterMarkLocationEnum WaterMarkLocation
         {
             get; set;
-        } = WaterMarkLocationEnum.BottomRight;
+        } = WaterMarkLocationEnum.RightBottom;
         /// <summary>
         /// 水印透明度
         /// </summary>

@@ -60,7 +60,7 @@ namespace TelriTix.ViewModels
             if (JS <= 0)
             {
                 Timers_Timer.Enabled = false;
-                this.TryClose();
+                this.TryCloseAsync();
             }
         }
         public void LoadMsg(string msg)

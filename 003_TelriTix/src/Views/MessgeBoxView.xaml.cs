@@ -11,6 +11,11 @@ namespace TelriTix.Views
     /// </summary>
     public partial class MessgeBoxView : System.Windows.Controls.UserControl
     {
+        public MessgeBoxView()
+        {
+            InitializeComponent();
+        }
+
         private void CustomUserControl_Loaded(object sender, RoutedEventArgs e)
         {
             this.TryClose.Focus();
