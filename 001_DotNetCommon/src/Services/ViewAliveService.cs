@@ -76,6 +76,9 @@ namespace DotNet.Common.Services
         }
         public void ShowView(string viewName)
         {
+            var view = FindView(viewName);
+            if (view != null && ShowViewEvent != null)
+                ShowViewEvent(view);
         }
         /// <summary>
         /// Removes the view from the top level if it is there, otherwise from its parent.

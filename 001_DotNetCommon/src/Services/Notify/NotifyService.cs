@@ -1,9 +1,11 @@
 using System;
+using System.Net;
 using System.Windows;
 using System.Windows.Threading;
 using DotNet.Common.Enums;
 using DotNet.Common.IServices;
 using DotNet.Common.Services.Notify;
+using Microsoft.Win32;
 
 namespace DotNet.Common.Services.Notify
 {
@@ -77,9 +79,16 @@ namespace DotNet.Common.Services.Notify
         }
         public void Notify(string message, int interval = 10, Action notifyAction = null)
         {
+            CreateCountdownDialogWindow(message, r => notifyAction?.Invoke(), "通知", NotifyType.OK, NotifyIcon.Alert, interval).Show();
         }
         public bool SaveFileForUser(string title, string fileName, string fileExt, string fileSourcePath, string filter = "")
         {
+            var dialog = new SaveFileDialog { Title = title, FileName = fileName, DefaultExt = fileExt, Filter = filter };
+            var result = _rootOwner != null ? dialog.ShowDialog(_rootOwner) : dialog.ShowDialog();
+            if (result != true)
+                return false;
+            using (var client = new WebClient())
+                client.DownloadFile(fileSourcePath, dialog.FileName);
             return true;
         }
         #endregion
