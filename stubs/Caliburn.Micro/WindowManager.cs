@@ -100,12 +100,13 @@ namespace Caliburn.Micro
         private static void BindByConvention(object model, FrameworkElement view)
         {
             var type = model.GetType();
-            var names = type.GetMethods().Select(m => m.Name.EndsWith("Async") ? m.Name.Substring(0, m.Name.Length - 5) : m.Name)
+            var methods = type.GetMethods();
+            var names = methods.Select(m => m.Name.EndsWith("Async") ? m.Name.Substring(0, m.Name.Length - 5) : m.Name)
                 .Concat(type.GetProperties().Select(p => p.Name)).Distinct();
             foreach (var name in names)
             {
                 var element = view.FindName(name);
-                var method = type.GetMethods().FirstOrDefault(m => (m.Name == name || m.Name == name + "Async") && m.GetParameters().All(p => p.IsOptional));
+                var method = methods.FirstOrDefault(m => (m.Name == name || m.Name == name + "Async") && m.GetParameters().All(p => p.IsOptional));
                 if (element is ButtonBase button && method != null)
                 {
                     button.Click += (s, e) => method.Invoke(model, method.GetParameters().Select(p => p.DefaultValue).ToArray());
