@@ -36,7 +36,6 @@ namespace TelriTix.ViewModels
         private int _index;
         private BitmapSource _shown;
         private ImageSource _img;
-        private int _waterType;
         private double _sliderSize = 1;
 
         #endregion
@@ -48,10 +47,9 @@ namespace TelriTix.ViewModels
         /// </summary>
         public int WaterType
         {
-            get => _waterType;
+            get => _waterMark.WaterMarkType - 1;
             set
             {
-                _waterType = value;
                 _waterMark.WaterMarkType = value + 1;
                 NotifyOfPropertyChange(() => WaterType);
             }
