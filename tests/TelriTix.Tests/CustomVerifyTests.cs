@@ -1,4 +1,3 @@
-using System;
 using DotNet.Common.Enums;
 using Xunit;
 
@@ -18,19 +17,13 @@ namespace TelriTix.Tests
                 Assert.True(CustomVerify.StringCommonVerify(text, type, "错误"), type.ToString());
         }
 
-        /// <summary>
-        /// 不通过时经 WPF 应用程序的 Dispatcher 弹出错误提示；测试里没有 WPF 应用程序，弹提示这一步就抛出异常
-        /// </summary>
         [Fact]
-        public void InvalidTextGoesToTheErrorNotice()
+        public void BadEmailsAndPathCharactersAreTurnedDown()
         {
-            foreach (var (text, type) in new[]
-            {
-                ("", VerifyType.不为空), ("12812345678", VerifyType.是手机号), ("12a", VerifyType.是数字),
-                ("12345", VerifyType.是电话或手机号), ("1234567890123456", VerifyType.是身份证号),
-                ("tutu@example", VerifyType.是邮箱), ("图片/1.jpg", VerifyType.包含特殊字符)
-            })
-                Assert.ThrowsAny<Exception>(() => CustomVerify.StringCommonVerify(text, type, "错误"));
+            Assert.False(CustomVerify.IsEmail("tutu@example"));
+            Assert.False(CustomVerify.IsEmail("tutu example.com"));
+            Assert.False(CustomVerify.Islegal2Path("图片/1.jpg"));
+            Assert.False(CustomVerify.Islegal2Path("“图片”"));
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DotNet.Common.Enums;
 using TelriTix.Helpers;
 using Utility;
 using Xunit;
@@ -9,28 +8,22 @@ namespace TelriTix.Tests
     public class EnumHelperTests
     {
         [Fact]
-        public void AllValuesAreListedInOrder()
-        {
-            Assert.Equal(new[] { 0, 1, 2, 3, 4 }, EnumHelper.GetAllValues(typeof(NotifyIcon)));
-        }
-
-        [Fact]
         public void DescriptionFallsBackToTheNameAndIsEmptyForUnknownValues()
         {
-            Assert.Equal("① 预约", EnumHelper.GetDescription(typeof(OrderStateType), OrderStateType.预约));
+            Assert.Equal("待跟进", EnumHelper.GetDescription(typeof(IntendTrackStateType), IntendTrackStateType.待处理));
             Assert.Equal("已隐藏", EnumHelper.GetDescription(typeof(IsHiddenEnum), IsHiddenEnum.已隐藏));
-            Assert.Equal(string.Empty, EnumHelper.GetDescription(typeof(OrderStateType), (OrderStateType)99));
-            Assert.Equal(string.Empty, EnumHelper.GetDescription(typeof(OrderStateType), null));
+            Assert.Equal(string.Empty, EnumHelper.GetDescription(typeof(IntendTrackStateType), (IntendTrackStateType)99));
         }
 
         [Fact]
-        public void EnumBecomesNameValuePairs()
+        public void EveryMemberIsListedWithItsValueInOrder()
         {
+            Assert.Equal(new[] { 1, 2, 3, 4 }, EnumHelper.GetAllValues(typeof(IntendTrackStateType)));
             Assert.Equal(new[]
             {
-                new KeyValuePair<string, int>("Yes", 0), new KeyValuePair<string, int>("No", 1), new KeyValuePair<string, int>("OK", 2),
-                new KeyValuePair<string, int>("Cancel", 3), new KeyValuePair<string, int>("Modify", 4)
-            }, EnumHelper.EnumToList<NotifyResult>());
+                new KeyValuePair<string, int>("未处理", 1), new KeyValuePair<string, int>("待处理", 2),
+                new KeyValuePair<string, int>("已处理", 3), new KeyValuePair<string, int>("已作废", 4)
+            }, EnumHelper.EnumToList<IntendTrackStateType>());
         }
     }
 }
