@@ -11,8 +11,8 @@ namespace DotNet.Common.IServices
     {
         #region 构造函数
         /// <summary>
-        /// Children removed from ChildView are disposed if they implement IDisposable. Only Remove
-        /// is handled, so Clear (a Reset) or Replace disposes nothing. The handler belongs to the
+        /// Children removed or replaced in ChildView are disposed if they implement IDisposable.
+        /// Clear (a Reset) disposes nothing. The handler belongs to the
         /// collection created here; assigning a new ChildView through the setter drops it.
         /// </summary>
         public AliveView()
@@ -23,7 +23,8 @@ namespace DotNet.Common.IServices
             //移除子视图时释放
             ChildView.CollectionChanged += (s, e) =>
             {
-                if (e.Action.Equals(System.Collections.Specialized.NotifyCollectionChangedAction.Remove))
+                if (e.Action.Equals(System.Collections.Specialized.NotifyCollectionChangedAction.Remove)
+                    || e.Action.Equals(System.Collections.Specialized.NotifyCollectionChangedAction.Replace))
                 {
                     foreach (var item in e.OldItems)
                     {

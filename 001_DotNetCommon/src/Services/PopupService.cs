@@ -64,10 +64,10 @@ namespace DotNet.Common.Services
         /// </summary>
         public static void ClosePopup(this IRegionManager regionManager)
         {
-            // Closes every window in the list, then empties the list in one step; Close does not
+            // Closes every window in the list, then drops them from it in one step; Close does not
             // remove entries, so changing the list inside the loop is not a risk. A singleton
-            // window cancels its own Closing and only hides, but it still leaves the list here, so
-            // the next SinglePopup builds a new window.
+            // window cancels its own Closing and only hides, so it stays in the list and the next
+            // SinglePopup shows that same window again.
             if (viewAliveService != null)
             {
                 if (viewAliveService.AliveWindowList != null)
@@ -79,7 +79,7 @@ namespace DotNet.Common.Services
                             popupWindow.Close();
                         }
                     }
-                    viewAliveService.AliveWindowList.Clear();
+                    viewAliveService.AliveWindowList.RemoveAll(window => window == null || !window.IsSingleton);
                 }
             }
         }
@@ -92,9 +92,9 @@ namespace DotNet.Common.Services
             if (popupWindow != null)
             {
                 popupWindow.Close();
-                // PopupWindow.Close sets IsClosed even when a Closing handler cancels the close,
-                // so the window leaves the list in either case.
-                if (popupWindow.IsClosed)
+                // PopupWindow.Close sets IsClosed even when a Closing handler cancels the close;
+                // a singleton only hides, so it stays in the list for the next SinglePopup.
+                if (popupWindow.IsClosed && !popupWindow.IsSingleton)
                 {
                     viewAliveService.AliveWindowList.Remove(popupWindow);
                 }

@@ -52,7 +52,7 @@ namespace DotNet.Common.Services
             var aliveView = new AliveView()
             {
                 ChildView = new ObservableCollection<AliveView>(),
-                Key = new Guid().ToString(),
+                Key = Guid.NewGuid().ToString(),
                 Name = name,
                 View = view,
                 Detail = new ViewDetail()

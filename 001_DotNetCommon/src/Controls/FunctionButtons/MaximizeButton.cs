@@ -21,6 +21,7 @@ namespace DotNet.Common.Controls.FunctionButtons
             {
                 win.WindowState = WindowState.Maximized;
             }
+            base.OnClick();
         }
     }
 }

@@ -17,6 +17,7 @@ namespace DotNet.Common.Controls.FunctionButtons
             // line then throws.
             Window win = Window.GetWindow(this);
             win.WindowState = WindowState.Minimized;
+            base.OnClick();
         }
     }
 }

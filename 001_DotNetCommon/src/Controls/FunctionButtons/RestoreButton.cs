@@ -20,6 +20,7 @@ namespace DotNet.Common.Controls.FunctionButtons
             {
                 win.WindowState = WindowState.Normal;
             }
+            base.OnClick();
         }
     }
 }

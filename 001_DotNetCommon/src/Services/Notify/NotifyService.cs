@@ -169,8 +169,10 @@ namespace DotNet.Common.Services.Notify
                 ShowButtonType = notifyType,
                 ShowIconType = notifyIcon
             };
+            var timer = new DispatcherTimer();
             mbc.MessageBoxClick += (s, r) =>
             {
+                timer.Stop();
                 if (closedAction != null)
                 {
                     closedAction(r);
@@ -179,7 +181,6 @@ namespace DotNet.Common.Services.Notify
                 window.IsClosed = true;
             };
             window.Content = mbc;
-            var timer = new DispatcherTimer();
             // 10,000,000 ticks of 100 ns each make one second.
             timer.Interval = new TimeSpan(10000000);
             timer.Start();
