@@ -29,10 +29,12 @@ namespace TelriTix
 
         public static void HandleException(Exception ex)
         {
+            IoC.Get<INotifyService>().Error(ex.Message, ex);
         }
 
         private void App_DispatcherUnhandledException(object sender, DispatcherUnhandledExceptionEventArgs e)
         {
+            HandleException(e.Exception);
             e.Handled = true;
         }
     }

@@ -217,7 +217,7 @@ namespace TelriTix
         static bool IsIDcard(string str_idcard)
         {
 
-            return Regex.IsMatch(str_idcard, @"(^\d{18}$)|(^\d{15}$)");
+            return Regex.IsMatch(str_idcard, @"(^\d{17}[\dXx]$)|(^\d{15}$)");
 
         }
         /// <summary>

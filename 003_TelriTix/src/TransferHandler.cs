@@ -28,18 +28,29 @@ namespace TelriTix
         /// </summary>
         public void BeginReceive()
         {
-            var fileInfoBuffer = new byte[100];
-            IAsyncResult ar = _client.BeginReceive(fileInfoBuffer, 0, fileInfoBuffer.Length, SocketFlags.None, null, null);
-            int bytesTransferred = _client.EndReceive(ar);
+            //循环接收，直到连接关闭
+            while (true)
+            {
+                var fileInfoBuffer = new byte[100];
+                IAsyncResult ar = _client.BeginReceive(fileInfoBuffer, 0, fileInfoBuffer.Length, SocketFlags.None, null, null);
+                int bytesTransferred = _client.EndReceive(ar);
+                //文件信息可能分几次到达，收满100字节；收到0字节表示连接已关闭
+                int len = bytesTransferred;
+                while (len > 0 && bytesTransferred < fileInfoBuffer.Length)
+                {
+                    len = _client.Receive(fileInfoBuffer, bytesTransferred, fileInfoBuffer.Length - bytesTransferred, SocketFlags.None);
+                    bytesTransferred += len;
+                }
+                if (bytesTransferred < fileInfoBuffer.Length)
+                    return;
 
-            string fileInfo = Encoding.UTF8.GetString(fileInfoBuffer);
-            string[] fileInfoSplits = fileInfo.Split('|');
-            long filelen = Convert.ToInt32(fileInfoSplits[0]);
-            string savePath = fileInfoSplits[1];
+                string fileInfo = Encoding.UTF8.GetString(fileInfoBuffer);
+                string[] fileInfoSplits = fileInfo.Split('|');
+                long filelen = Convert.ToInt32(fileInfoSplits[0]);
+                string savePath = fileInfoSplits[1];
 
-            ReceiveFile(filelen, savePath);
-            //递归
-            BeginReceive();
+                ReceiveFile(filelen, savePath);
+            }
         }
 
         /// <summary>
@@ -59,10 +70,13 @@ namespace TelriTix
                 while (total < filelen)//只要文件长度大于总读入长度的话
                 {
                     len = _client.Receive(buffer, (int)Math.Min(buffer.Length, filelen - total), SocketFlags.None);
+                    if (len == 0)
+                        throw new IOException("连接已关闭，文件未接收完毕");
                     bmpStream.Write(buffer, 0, len);
                     total += len;
                 }
 
+                bmpStream.Position = 0;
                 using (Bitmap bmp = new Bitmap(bmpStream))
                 {
                     LanPhoto photo = new LanPhoto();
@@ -84,6 +98,8 @@ namespace TelriTix
             var fileSendFile = new FileInfo(pPath);
             var fileInfo = string.Format("{0}|{1}|", fileSendFile.Length, savePath);
             byte[] fileInfoBuffer = Encoding.UTF8.GetBytes(fileInfo);
+            if (fileInfoBuffer.Length > 100)
+                throw new ArgumentException("保存路径过长，文件信息超过100字节", nameof(savePath));
             byte[] finalBuffer = new byte[100];
             for (int i = 0; i < 100; i++)
             {

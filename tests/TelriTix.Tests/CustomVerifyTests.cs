@@ -12,6 +12,7 @@ namespace TelriTix.Tests
             {
                 ("水印", VerifyType.不为空), ("13812345678", VerifyType.是手机号), ("2024", VerifyType.是数字),
                 ("010-12345678", VerifyType.是电话或手机号), ("110105194912310021", VerifyType.是身份证号),
+                ("11010519491231002X", VerifyType.是身份证号),
                 ("tutu@example.com", VerifyType.是邮箱), ("图片 1.jpg", VerifyType.包含特殊字符)
             })
                 Assert.True(CustomVerify.StringCommonVerify(text, type, "错误"), type.ToString());

@@ -19,10 +19,11 @@ namespace TelriTix.Converters
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // Returns the negated bool, or true when value is not a bool.
-            if (value is bool)
-                return !(bool)value;
-            return true;
+            // A checked control writes its parameter back as the integer; an unchecked one leaves
+            // the source as it is.
+            if (value is bool && (bool)value)
+                return System.Convert.ChangeType(parameter, targetType, culture);
+            return Binding.DoNothing;
         }
     }
 }

@@ -94,8 +94,8 @@ namespace TelriTix.ViewModels
                 {
                     try
                     {
-                        // If busyAction throws, busyDoneAction is skipped and the exception is
-                        // discarded, but IsBusy still returns to false.
+                        // If busyAction throws, busyDoneAction is skipped and the error is shown,
+                        // and IsBusy still returns to false.
                         busyAction();
                         // Runs on the worker thread, not the UI thread, so UI work inside it must
                         // go through ThreadingHelper.
@@ -103,7 +103,7 @@ namespace TelriTix.ViewModels
                     }
                     catch (Exception ex)
                     {
-
+                        AlertError(ex.Message);
                     }
                 }
                 finally
@@ -127,13 +127,14 @@ namespace TelriTix.ViewModels
                     {
                         backstageAction();
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        AlertError(ex.Message);
                     }
                 }
                 finally
                 {
-                    // Runs from finally, so it fires even when backstageAction threw.
+                    // Runs from finally, so it fires even when backstageAction threw, after its error is shown.
                     backstageDoneAction?.Invoke();
                 }
             }).Start();
