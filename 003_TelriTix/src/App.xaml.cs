@@ -78,13 +78,13 @@ namespace TelriTix
             var catalog = new AggregateCatalog(AssemblySource.Instance.Select(x => new AssemblyCatalog(x)).OfType<ComposablePartCatalog>());
             //这一步是重头戏,加载Caliburn的ioc系统
             _container = new CompositionContainer(catalog);
-            var battch = new CompositionBatch();
-            battch.AddExportedValue<IEventAggregator>(new EventAggregator());
-            battch.AddExportedValue<INotifyService>(new NotifyService());
-            battch.AddExportedValue<IViewAliveService>(new ViewAliveService());
-            battch.AddExportedValue<IPopupWindowService>(new PopupWindowService());
-            battch.AddExportedValue(_container);
-            _container.Compose(battch);
+            var batch = new CompositionBatch();
+            batch.AddExportedValue<IEventAggregator>(new EventAggregator());
+            batch.AddExportedValue<INotifyService>(new NotifyService());
+            batch.AddExportedValue<IViewAliveService>(new ViewAliveService());
+            batch.AddExportedValue<IPopupWindowService>(new PopupWindowService());
+            batch.AddExportedValue(_container);
+            _container.Compose(batch);
 
             //初始化全局的配置项
             InitGlobalConfig();

@@ -26,7 +26,7 @@ namespace TelriTix
             /// <summary>
             /// 加载系统基础数据
             /// </summary>
-            public void LoadBaicData()
+            public void LoadBasicData()
             {
 
             }

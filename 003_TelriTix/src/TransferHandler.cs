@@ -112,12 +112,12 @@ namespace TelriTix
         }
 
         /// <summary>  
-        /// combom two byte array to single   
+        /// combine two byte arrays into one   
         /// </summary>  
         /// <param name="srcArray1">src array 1</param>  
         /// <param name="srcArray2">src array 2</param>  
-        /// <returns>combom array</returns>  
-        private byte[] CombomBinaryArray(byte[] srcArray1, byte[] srcArray2)
+        /// <returns>combined array</returns>  
+        private byte[] CombineBinaryArray(byte[] srcArray1, byte[] srcArray2)
         {
             byte[] retArray = new byte[srcArray1.Length + srcArray2.Length];
             Array.Copy(srcArray1, 0, retArray, 0, srcArray1.Length);

@@ -17,9 +17,9 @@ namespace TelriTix.Helpers
         /// <param name="fileName"></param>
         /// <param name="maxWidth"></param>
         /// <param name="quality"></param>
-        /// <param name="newNme"></param>
+        /// <param name="newName"></param>
         /// <returns></returns>
-        public static string ImageMakeThumbnail(string fileName, int maxWidth, int quality, string newNme)
+        public static string ImageMakeThumbnail(string fileName, int maxWidth, int quality, string newName)
         {
             try
             {
@@ -27,7 +27,7 @@ namespace TelriTix.Helpers
                 // written at a time.
                 lock (lockerImageCompression)
                 {
-                    string imageThumbnail = producttemppath + @"\" + newNme;
+                    string imageThumbnail = producttemppath + @"\" + newName;
                     using MagickImage magickImage = new(fileName);
                     int width_ = 0;
                     int height_ = 0;

@@ -10,7 +10,7 @@ namespace TelriTix.ViewModels
 {
     public class CustomScreen : Screen
     {
-        public INotifyService _iNotifyServiece;
+        public INotifyService _iNotifyService;
         private bool _isBusy;
 
         private bool _isDefault;
@@ -29,7 +29,7 @@ namespace TelriTix.ViewModels
         /// </summary>
         public CustomScreen()
         {
-            _iNotifyServiece = IoC.Get<INotifyService>();
+            _iNotifyService = IoC.Get<INotifyService>();
             _windowManager = IoC.Get<IWindowManager>();
         }
 
@@ -38,7 +38,7 @@ namespace TelriTix.ViewModels
         /// </summary>
         public CustomScreen(string nul)
         {
-            _iNotifyServiece = IoC.Get<INotifyService>();
+            _iNotifyService = IoC.Get<INotifyService>();
             _windowManager = IoC.Get<IWindowManager>();
         }
 
@@ -172,16 +172,16 @@ namespace TelriTix.ViewModels
             IsBusy = false;
             ThreadingHelper.DispatcherInvoke((() =>
             {
-                _iNotifyServiece.Error(msg);
+                _iNotifyService.Error(msg);
             }));
         }
 
         #region 窗口类
 
-        public void ShowWindow(object window, string title, Dictionary<string, object> dicSeting = null)
+        public void ShowWindow(object window, string title, Dictionary<string, object> dicSetting = null)
         {
             Dictionary<string, object> dic = new();
-            if (dicSeting == null)
+            if (dicSetting == null)
             {
                 // With no settings, Title is added even when title is null or empty.
                 dic = new Dictionary<string, object>
@@ -193,17 +193,17 @@ namespace TelriTix.ViewModels
             {
                 // The caller's dictionary is used directly and may gain a Title entry; an existing
                 // Title wins over the title argument.
-                dic = dicSeting;
+                dic = dicSetting;
                 if (!string.IsNullOrEmpty(title))
                     if (!dic.ContainsKey("Title"))
                         dic.Add("Title", title);
             }
             _windowManager.ShowWindow(window, null, dic);
         }
-        public void ShowDialog(object window, string title, Dictionary<string, object> dicSeting = null)
+        public void ShowDialog(object window, string title, Dictionary<string, object> dicSetting = null)
         {
             Dictionary<string, object> dic = new();
-            if (dicSeting == null)
+            if (dicSetting == null)
             {
                 dic = new Dictionary<string, object>
                 {
@@ -214,7 +214,7 @@ namespace TelriTix.ViewModels
             {
                 // Same rule as ShowWindow: the caller's dictionary is mutated, and an existing
                 // Title is kept.
-                dic = dicSeting;
+                dic = dicSetting;
                 if (!string.IsNullOrEmpty(title))
                     if (!dic.ContainsKey("Title"))
                         dic.Add("Title", title);

@@ -110,13 +110,13 @@ namespace TelriTix.ViewModels
         /// <summary>
         /// 透明度（0-100）
         /// </summary>
-        public double SBonus
+        public double SliderTransparency
         {
             get => _waterMark.Transparency * 100;
             set
             {
                 _waterMark.Transparency = (float)(value / 100);
-                NotifyOfPropertyChange(() => SBonus);
+                NotifyOfPropertyChange(() => SliderTransparency);
             }
         }
 

@@ -41,9 +41,9 @@ namespace TelriTix.Views
             var toggleButton = sender as ToggleButton;
             if (toggleButton.IsChecked.Value)
             {
-                // Every child of DoPoston must be a ToggleButton with a Tag, and Tags are compared
+                // Every child of DoPosition must be a ToggleButton with a Tag, and Tags are compared
                 // as text.
-                foreach (UIElement element in this.DoPoston.Children)
+                foreach (UIElement element in this.DoPosition.Children)
                 {
                     var currentToggleButton = element as ToggleButton;
                     if (currentToggleButton.Tag.ToString() != toggleButton.Tag.ToString())

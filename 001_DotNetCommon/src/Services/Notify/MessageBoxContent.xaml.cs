@@ -104,7 +104,7 @@ namespace DotNet.Common.Services.Notify
         /// <summary>
         /// With no handler attached, a click does nothing.
         /// </summary>
-        private void RasieMsgBoxClick(NotifyResult notifyResult)
+        private void RaiseMsgBoxClick(NotifyResult notifyResult)
         {
             if (MessageBoxClick != null)
             {
@@ -115,27 +115,27 @@ namespace DotNet.Common.Services.Notify
         #region event function
         private void BtnYes_Click(object sender, RoutedEventArgs e)
         {
-            RasieMsgBoxClick(NotifyResult.Yes);
+            RaiseMsgBoxClick(NotifyResult.Yes);
         }
 
         private void BtnNo_Click(object sender, RoutedEventArgs e)
         {
-            RasieMsgBoxClick(NotifyResult.No);
+            RaiseMsgBoxClick(NotifyResult.No);
         }
 
         private void BtnOK_Click(object sender, RoutedEventArgs e)
         {
-            RasieMsgBoxClick(NotifyResult.OK);
+            RaiseMsgBoxClick(NotifyResult.OK);
         }
 
         private void BtnCancel_Click(object sender, RoutedEventArgs e)
         {
-            RasieMsgBoxClick(NotifyResult.Cancel);
+            RaiseMsgBoxClick(NotifyResult.Cancel);
         }
 
         private void BtnModify_OnClick(object sender, RoutedEventArgs e)
         {
-            RasieMsgBoxClick(NotifyResult.Modify);
+            RaiseMsgBoxClick(NotifyResult.Modify);
         }
         #endregion
     }

@@ -26,7 +26,7 @@ namespace DotNet.Common.Services.Notify
         public NotifyService()
         {
         }
-        #region INotifyService implementation0
+        #region INotifyService implementation
         public bool IsBusy
         {
             get;
