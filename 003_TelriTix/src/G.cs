@@ -37,9 +37,7 @@ namespace TelriTix
             /// </summary>
             public void Shutdown()
             {
-                string str = string.Empty;
-                str = "您确定要退出吗?";
-                    IoC.Get<INotifyService>().Confirm(str, r =>
+                    IoC.Get<INotifyService>().Confirm("您确定要退出吗?", r =>
                     {
                         if (r.Equals(NotifyResult.Yes))
                         {

@@ -11,8 +11,7 @@ namespace DotNet.Common.Services
         /// </summary>
         public IWindow CreateWindow()
         {
-            var window= new PopupWindow();
-            return window;
+            return new PopupWindow();
         }
 
         #endregion

@@ -50,18 +50,13 @@ namespace TelriTix.Helpers
         public static List<KeyValuePair<string,int>> EnumToList<T>()
         {
             List<KeyValuePair<string, int>> list = new List<KeyValuePair<string, int>>();
-            Array enumValueArray = Enum.GetValues(typeof(T));
-            foreach (object enumValue in enumValueArray)
+            foreach (object enumValue in Enum.GetValues(typeof(T)))
             {
-                var fieldInfo = enumValue.GetType().GetField(enumValue.ToString());
-                object[] desAttributes = fieldInfo.GetCustomAttributes(typeof(DescriptionAttribute), true);
-                KeyValuePair<string, int> info;
-                info = new KeyValuePair<string, int>
+                list.Add(new KeyValuePair<string, int>
                 (
                       enumValue.ToString(),
                       Convert.ToInt32(enumValue)
-                );
-                list.Add(info);
+                ));
             }
             return list;
         }

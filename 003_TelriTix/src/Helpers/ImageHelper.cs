@@ -183,7 +183,7 @@ namespace TelriTix.Helpers
                 destWidth = sourceHeight;
             }
 
-            nPercent = ((float)maxWidth / (float)destWidth);
+            nPercent = (float)maxWidth / destWidth;
             int destX = (int)(sourceWidth * nPercent);
             int destY = (int)(sourceHeight * nPercent);
 

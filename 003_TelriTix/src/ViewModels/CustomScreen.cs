@@ -180,7 +180,7 @@ namespace TelriTix.ViewModels
 
         public void ShowWindow(object window, string title, Dictionary<string, object> dicSetting = null)
         {
-            Dictionary<string, object> dic = new();
+            Dictionary<string, object> dic;
             if (dicSetting == null)
             {
                 // With no settings, Title is added even when title is null or empty.
@@ -202,7 +202,7 @@ namespace TelriTix.ViewModels
         }
         public void ShowDialog(object window, string title, Dictionary<string, object> dicSetting = null)
         {
-            Dictionary<string, object> dic = new();
+            Dictionary<string, object> dic;
             if (dicSetting == null)
             {
                 dic = new Dictionary<string, object>
