@@ -101,7 +101,7 @@ namespace TelriTix
             if (fileInfoBuffer.Length > 100)
                 throw new ArgumentException("保存路径过长，文件信息超过100字节", nameof(savePath));
             byte[] finalBuffer = new byte[100];
-            for (int i = 0; i < 100; i++)
+            for (int i = 0; i < finalBuffer.Length; i++)
             {
                 if (i < fileInfoBuffer.Length)
                     finalBuffer[i] = fileInfoBuffer[i];

@@ -181,8 +181,7 @@ namespace DotNet.Common.Services.Notify
                 window.IsClosed = true;
             };
             window.Content = mbc;
-            // 10,000,000 ticks of 100 ns each make one second.
-            timer.Interval = new TimeSpan(10000000);
+            timer.Interval = new TimeSpan(TimeSpan.TicksPerSecond);
             timer.Start();
             timer.Tick += (s, r) =>
             {
